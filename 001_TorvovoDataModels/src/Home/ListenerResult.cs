@@ -1,0 +1,12 @@
+using Torvovo.DataModels.Base;
+
+namespace Torvovo.DataModels.Home
+{
+    /// <summary>
+    /// Carries only the shared base fields.
+    /// </summary>
+    public class ListenerResult : BaseApiResultModel
+    {
+
+    }
+}
