@@ -198,10 +198,8 @@ namespace WELLATRO.App.Util
                 var attribute = prop.CustomAttributes.FirstOrDefault(t => t.AttributeType == typeof(JsonPropertyAttribute));
                 if (attribute != null)
                 {
-                    // The attribute must be written with a named PropertyName argument. The
-                    // positional form [JsonProperty("x")] has no named arguments, so this lookup
-                    // finds no value and throws.
-                    key = attribute.NamedArguments.FirstOrDefault(t => t.MemberName == "PropertyName").TypedValue.Value.ToString();
+                    // Takes the name from either form, [JsonProperty("x")] or [JsonProperty(PropertyName = "x")].
+                    key = prop.GetCustomAttribute<JsonPropertyAttribute>().PropertyName ?? key;
                 }
                 // A null property value is still added with a null value.
                 parametersValue.Add(key, value?.ToString());
@@ -229,7 +227,7 @@ namespace WELLATRO.App.Util
                 var attribute = prop.CustomAttributes.FirstOrDefault(t => t.AttributeType == typeof(JsonPropertyAttribute));
                 if (attribute != null)
                 {
-                    key = attribute.NamedArguments.FirstOrDefault(t => t.MemberName == "PropertyName").TypedValue.Value.ToString();
+                    key = prop.GetCustomAttribute<JsonPropertyAttribute>().PropertyName ?? key;
                 }
                  // Two properties that map to the same key make Dictionary.Add throw.
                  fields.Add(key, value?.ToString());

@@ -11,7 +11,7 @@ namespace Torvovo.Service.Utilities
                 if (query == null) throw new ArgumentNullException("query");
                 // Only one leading '?' is stripped, so "?a=1" and "a=1" parse the same way.
                 if ((query.Length > 0) && (query[0] == '?')) query = query.Substring(1);
-                return new HttpValueCollection(query, encoded: true);
+                return new HttpValueCollection(query, urlencoded: true);
             }
         }
 }

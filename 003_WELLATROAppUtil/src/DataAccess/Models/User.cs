@@ -9,7 +9,7 @@ namespace WELLATRO.App.Util.DataAccess.Models
     /// </summary>
     public class User: BaseModelClass
     {
-        [PrimaryKey]
+        [PrimaryKey, AutoIncrement]
         public int Id { get; set; }
 
         public string SessionId { get; set; }
