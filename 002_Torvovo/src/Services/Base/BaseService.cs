@@ -17,8 +17,8 @@ namespace Torvovo.Services.Base
     }
 
     /// <summary>
-    /// Every request goes to the fixed live host passed to BaseApiRequest, and each call stamps the
-    /// session, language and install id set through SetDefaultValue.
+    /// Every request goes to the host that TORVOVO_API_URL names, else the live host, and each call
+    /// stamps the session, language and install id set through SetDefaultValue.
     /// </summary>
     public abstract class BaseService : BaseApiRequest
     {
@@ -27,7 +27,7 @@ namespace Torvovo.Services.Base
         private readonly string ModuleName = "BaseService";
 
         protected BaseService()
-            : base("https://appservices-live.videoapp.example/")
+            : base(Environment.GetEnvironmentVariable("TORVOVO_API_URL") ?? "https://appservices-live.videoapp.example/")
         {
         }
 
