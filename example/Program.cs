@@ -3,6 +3,7 @@
 //   dotnet run --project example -- KEYWORD [PHONE PASSWORD]
 using System;
 using System.Linq;
+using Microsoft.AppCenter;
 using Stubs.Platform;
 using Torvovo.Services.Account;
 using Torvovo.Services.Home;
@@ -29,10 +30,11 @@ namespace Torvovo.Example
             var session = signIn.User.SessionId;
             Console.WriteLine($"Signed in as {signIn.User.FullName}, session {session}");
 
+            var installId = AppCenter.GetInstallIdAsync().Result?.ToString();
             var home = new HomeService();
             var titles = new TitleService();
-            home.SetDefaultValue(session, "en", null, result => Console.WriteLine($"  ({result.GetType().Name} for {result.UserFullName})"));
-            titles.SetDefaultValue(session, "en", null, null);
+            home.SetDefaultValue(session, "en", installId, result => Console.WriteLine($"  ({result.GetType().Name} for {result.UserFullName})"));
+            titles.SetDefaultValue(session, "en", installId, null);
 
             var page = home.GetHomePage().Result;
             Console.WriteLine("Home: " + string.Join(", ", page.MainSliders.Select(t => t.SliderTitle)));
