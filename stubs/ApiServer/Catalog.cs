@@ -155,7 +155,10 @@ namespace Torvovo.ApiServer
 
         public List<int> MyList { get; } = new List<int>();
         public List<int> Favorites { get; } = new List<int>();
-        public Dictionary<string, int> Positions { get; } = new Dictionary<string, int>();
+        /// <summary>
+        /// Reported positions in seconds, one per content hash, the latest report last.
+        /// </summary>
+        public List<(string Hash, int Seconds)> Positions { get; } = new List<(string Hash, int Seconds)>();
         public Dictionary<int, DateTime> CouponTitles { get; } = new Dictionary<int, DateTime>();
         public int ReadNotifications { get; set; }
 

@@ -93,8 +93,8 @@ namespace Torvovo.ApiServer
                 var hash = call.Plain("ContentHash");
                 if (_catalog.FindContent(hash).Title == null)
                     return new ListenerResult { ErrorMessage = "Unknown content." };
-                account.Positions.Remove(hash);
-                account.Positions[hash] = call.Number("LastPosition") ?? call.Number("StartTime") ?? 0;
+                account.Positions.RemoveAll(p => p.Hash == hash);
+                account.Positions.Add((hash, call.Number("LastPosition") ?? call.Number("StartTime") ?? 0));
                 return new ListenerResult();
             });
             Route("api/Home/ReportPlayerProblem", (call, account) =>
@@ -162,7 +162,7 @@ namespace Torvovo.ApiServer
         /// </summary>
         private CategoryItemModel ContinueWatching(Account account)
         {
-            var cards = account.Positions.Keys.Reverse().Select(hash =>
+            var cards = account.Positions.Select(p => p.Hash).Reverse().Select(hash =>
             {
                 var (title, episode) = _catalog.FindContent(hash);
                 return episode == null ? TitleCard(title, account) : EpisodeCard(title, episode, account);
@@ -221,7 +221,7 @@ namespace Torvovo.ApiServer
             return new CategoryItemModel { CategoryId = id, CategoryType = type, DisplayType = "slider", CategoryName = name, ItemCount = list.Count, Titles = list };
         }
 
-        private static int Position(Account account, string hash) => account.Positions.TryGetValue(hash, out var seconds) ? seconds : 0;
+        private static int Position(Account account, string hash) => account.Positions.Find(p => p.Hash == hash).Seconds;
 
         private static int Percent(Account account, string hash, int minutes) => minutes <= 0 ? 0 : Math.Min(100, Position(account, hash) * 100 / (minutes * 60));
 
