@@ -159,8 +159,9 @@ namespace Torvovo.ApiServer
         /// Reported positions in seconds, one per content hash, the latest report last.
         /// </summary>
         public List<(string Hash, int Seconds)> Positions { get; } = new List<(string Hash, int Seconds)>();
-        public Dictionary<int, DateTime> CouponTitles { get; } = new Dictionary<int, DateTime>();
         public int ReadNotifications { get; set; }
+
+        public int? NumericUserId => int.TryParse(UserId, out var id) ? id : (int?)null;
 
         public bool IsGuest => PhoneNo == null && FacebookId == null;
         public string FullName => IsGuest ? "Guest" : $"{FirstName} {LastName}".Trim();

@@ -16,7 +16,7 @@ namespace Torvovo.ApiServer
                 MainSliders = Titles(account, t => t.Slider),
                 PopularItems = Titles(account, t => t.Popular),
                 ContinueWatching = ContinueWatching(account),
-                Recommended = Category("recommended", "home", "Recommended", Titles(account, t => t.Recommended)),
+                Recommended = Recommended(account),
                 HighLight = Category("exclusive", "special", "Only on Torvovo", Titles(account, t => t.Exclusive)),
                 OtherCategories = new[]
                 {
@@ -26,7 +26,7 @@ namespace Torvovo.ApiServer
             });
             Route("api/Home/GetMainSliders", (call, account) => new GetMainSlidersResult { MainSliders = Titles(account, t => t.Slider) });
             Route("api/Home/GetContinueWatching", (call, account) => new GetCategoryResult { DataItem = ContinueWatching(account) });
-            Route("api/Home/GetRecommendedList", (call, account) => new GetCategoryResult { DataItem = Category("recommended", "home", "Recommended", Titles(account, t => t.Recommended)) });
+            Route("api/Home/GetRecommendedList", (call, account) => new GetCategoryResult { DataItem = Recommended(account) });
             Route("api/Home/GetNewReleases", (call, account) => new GetNewReleasesResult
             {
                 NewMovie = Category("newmovie", "movie", "New movies", Titles(account, t => t.New && t.Type == "movie")),
@@ -69,7 +69,7 @@ namespace Torvovo.ApiServer
                 return new UserProfilePageResult
                 {
                     IsPass = true,
-                    UserId = int.TryParse(account.UserId, out var id) ? id : (int?)null,
+                    UserId = account.NumericUserId,
                     FirstName = account.FirstName,
                     LastName = account.LastName,
                     Email = account.Email,
@@ -168,6 +168,11 @@ namespace Torvovo.ApiServer
                 return episode == null ? TitleCard(title, account) : EpisodeCard(title, episode, account);
             }).GroupBy(card => card.SliderId).Select(g => g.First()).ToList();
             return Category("resume", "resume", "Continue watching", cards);
+        }
+
+        private CategoryItemModel Recommended(Account account)
+        {
+            return Category("recommended", "home", "Recommended", Titles(account, t => t.Recommended));
         }
 
         private List<SliderContentItemModel> Titles(Account account, Func<TitleData, bool> filter)

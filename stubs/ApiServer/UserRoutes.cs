@@ -25,7 +25,7 @@ namespace Torvovo.ApiServer
                 return new SaveUserProfileResult
                 {
                     IsPass = true,
-                    UserId = int.TryParse(account.UserId, out var id) ? id : (int?)null,
+                    UserId = account.NumericUserId,
                     FirstName = account.FirstName,
                     LastName = account.LastName,
                     Email = account.Email,
@@ -61,9 +61,7 @@ namespace Torvovo.ApiServer
                     return new ApplyCouponResult { ErrorMessage = "This coupon code is not known." };
                 if (coupon.PackageId != null && !string.IsNullOrEmpty(expected) && expected != coupon.PackageId)
                     return new ApplyCouponResult { ErrorMessage = "This coupon is for another package." };
-                if (coupon.TitleId != null)
-                    account.CouponTitles[coupon.TitleId.Value] = DateTime.Today.AddDays(coupon.Days);
-                else
+                if (coupon.TitleId == null)
                     SetPackage(account, coupon.PackageId, coupon.Days, "coupon", false);
                 account.CouponCode = coupon.Code;
                 var package = PackageOf(account);
@@ -99,7 +97,7 @@ namespace Torvovo.ApiServer
                     Packages = _catalog.Packages.Select(p => new PackageItemModel
                     {
                         InAppPurchasesId = p.InAppId,
-                        UserId = int.TryParse(account.UserId, out var id) ? id : (int?)null,
+                        UserId = account.NumericUserId,
                         PackageId = p.PackageId,
                         PackageTitle = p.Name,
                         PackageName = p.Name,
