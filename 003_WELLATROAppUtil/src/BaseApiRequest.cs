@@ -60,6 +60,8 @@ namespace WELLATRO.App.Util
                           .Accept
                           .Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
+                    httpClient.DefaultRequestHeaders.Add("User-Agent", userAgent);
+
                     // Requests that take longer than ten seconds are cancelled and surface as an
                     // exception to the caller.
                     httpClient.Timeout = TimeSpan.FromSeconds(10);

@@ -1,4 +1,3 @@
-using System;
 using WELLATRO.App.Util.Helpers;
 using Xunit;
 
@@ -30,7 +29,7 @@ namespace Torvovo.Tests
             AssertResult(false, "Your user name must be at least 4 characters long.", ValidationHelper.Validate(ValidateType.UserName, "abc"));
             AssertResult(false, "User ID must contain only a-z, 0-9, -, _ and no spaces", ValidationHelper.Validate(ValidateType.UserName, "john doe"));
             AssertResult(true, string.Empty, ValidationHelper.Validate(ValidateType.UserName, "John-Doe"));
-            Assert.Throws<NullReferenceException>(() => ValidationHelper.Validate(ValidateType.UserName, null));
+            AssertResult(false, "Your user name must be at least 4 characters long.", ValidationHelper.Validate(ValidateType.UserName, null));
         }
 
         [Fact]
@@ -39,6 +38,7 @@ namespace Torvovo.Tests
             AssertResult(false, "User ID must contain only a-z, 0-9, _ and no spaces", ValidationHelper.Validate(ValidateType.Password, "pass word"));
             AssertResult(false, "Password is too simple", ValidationHelper.Validate(ValidateType.Password, "qwerty"));
             AssertResult(true, string.Empty, ValidationHelper.Validate(ValidateType.Password, "QWERTY"));
+            AssertResult(false, "Your password must be at least 6 characters long", ValidationHelper.Validate(ValidateType.Password, null));
         }
 
         [Fact]

@@ -40,7 +40,7 @@ namespace WELLATRO.App.Util.Helpers
             {
                 result = year;
             }
-            var durationText = DurationText(duration);
+            var durationText = duration.HasValue ? DurationText(duration) : string.Empty;
             if (!string.IsNullOrEmpty(durationText))
             {
                 result += " - " + durationText;

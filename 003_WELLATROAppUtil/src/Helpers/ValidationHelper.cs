@@ -52,7 +52,7 @@ namespace WELLATRO.App.Util.Helpers
         }
 
         /// <summary>
-        /// When isRequired is false, a null value reaches value.Length and throws.
+        /// When isRequired is false, a null value counts as empty text and fails the length rule.
         /// </summary>
         static ValidationResponse ValidateUserName(string value, bool isRequired)
         {
@@ -63,7 +63,7 @@ namespace WELLATRO.App.Util.Helpers
             }
             if(result.IsValid)
             {
-                if (value.Length < 4)
+                if (value == null || value.Length < 4)
                 {
                     result.IsValid = false;
                     result.ErrorMessage = "Your user name must be at least 4 characters long.";                    
@@ -92,7 +92,7 @@ namespace WELLATRO.App.Util.Helpers
             {
                 // The comparison is exact and case-sensitive, so "QWERTY" is not blocked.
                 List<string> notAllowPasswords = new List<string> { "123456", "123123", "qwerty", "abcdef" };
-                if (value.Length < 6)
+                if (value == null || value.Length < 6)
                 {
                     result.IsValid = false;
                     result.ErrorMessage = "Your password must be at least 6 characters long";
