@@ -104,7 +104,7 @@ namespace Torvovo.Service.Utilities
 
                 // excludeKeys is tested with the raw key before escaping, using the dictionary's
                 // own comparison.
-                if (excludeKeys != null && excludeKeys.Contains(key))
+                if (excludeKeys != null && key != null && excludeKeys.Contains(key))
                 {
                     continue;
                 }
