@@ -53,9 +53,9 @@ namespace WELLATRO.App.Util.Helpers
         /// </summary>
         public static string DurationText(int? duration)
         {
-            var minus = (duration ?? 0) % 60;
-            var hour = ((duration ?? 0) - minus) / 60;
-            return hour > 0 ? $"{hour}h{minus}m" : $"{minus}mins";
+            var minutes = (duration ?? 0) % 60;
+            var hour = ((duration ?? 0) - minutes) / 60;
+            return hour > 0 ? $"{hour}h{minutes}m" : $"{minutes}mins";
         }
     }
 }
