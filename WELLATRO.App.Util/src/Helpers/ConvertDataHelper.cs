@@ -13,7 +13,10 @@ namespace WELLATRO.App.Util.Helpers
         /// <summary>
         /// Throws UriFormatException if the prefixed text is not a valid absolute URI.
         /// </summary>
-        public static Uri ToImageUri(this string path)        {            return new Uri(ToImageUrl(path));        }
+        public static Uri ToImageUri(this string path)
+        {
+            return new Uri(ToImageUrl(path));
+        }
         public static string ToImageUrl(this string path)
         {
             return "https:" + path;
