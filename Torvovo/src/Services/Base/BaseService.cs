@@ -24,7 +24,7 @@ namespace Torvovo.Services.Base
     {
         private Action<BaseApiResultModel> _onPostAsyncComplete;
 
-        private readonly string ModuleName = "BaseService";
+        private const string ModuleName = "BaseService";
 
         protected BaseService()
             : base(Environment.GetEnvironmentVariable("TORVOVO_API_URL") ?? "https://appservices-live.videoapp.example/")
@@ -128,7 +128,7 @@ namespace Torvovo.Services.Base
             }
             catch (Exception ex)
             {
-                LogHelper.Error("BaseService", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                LogHelper.Error(ModuleName, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
 
             return null;
