@@ -33,7 +33,7 @@ namespace WELLATRO.App.Util.DataAccess
          
         public List<T> Query<T>(string sql, params object[] args) where T : BaseModelClass, new()
         {
-            // Gettting a task<List<T>> and calling result turns it into an List<T> 
+            // Getting a task<List<T>> and calling result turns it into an List<T> 
             return connection.QueryAsync<T>(sql, args).Result;
         }
         

@@ -31,7 +31,7 @@ namespace WELLATRO.App.Util.DataAccess
         Task<int> Update<T>(T item) where T : BaseModelClass;
 
         /// <summary>
-        /// Savess an item in the repository.
+        /// Saves an item in the repository.
         /// </summary>
         Task<int> Save<T>(T item) where T : BaseModelClass;
 
